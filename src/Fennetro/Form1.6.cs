@@ -954,14 +954,6 @@ namespace Fennetro
         #region PortSearch
         /* Die PortSearchFunction startet für jeden neu gefundenen verfügbaren Port einen Suchthread.
         */
-        private static string[] straAvailPorts;
-        private static string[] straNewPorts;
-        private static bool bNewPorts;
-        private static int iPortFound;
-        private static DeviceChooser.threads thread_pool;
-        private static bool bBreakConn, bFound;
-        protected static object block;
-
         /// <summary>
         /// Polls the serial ports every 50 ms until one search thread reports a device; each newly
         /// appeared port gets its own thread, and ports already seen are not searched again.

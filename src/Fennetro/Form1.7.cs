@@ -25,6 +25,16 @@ namespace Fennetro
             _DateTime,
             _ByteArray
         }
+
+        private enum Einheit
+        {
+            prom,
+            pbrtm,
+            BMAE,
+            percent,
+            permille,
+            BACMMA
+        }
         /// <summary>
         /// Worker threads must hand progress bar values to the UI thread through this delegate.
         /// </summary>

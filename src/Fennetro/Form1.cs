@@ -281,11 +281,6 @@ namespace Fennetro
 		ToolStripMenuItem menitemServiceReportAndere;
 		System.Windows.Forms.Timer timerPortSearch;
 		Thread thrConnection;
-		static int iPortFound;
-		static bool bBreakConn;
-		static bool bFound;
-		static bool bMesgBox;
-		static bool bAuto;
 
 		public bool bParameter = false;
 
