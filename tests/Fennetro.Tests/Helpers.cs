@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 // The forms share static state (port search flags), so the tests run one after another.
@@ -87,6 +91,64 @@ namespace Fennetro.Tests
         public void Dispose()
         {
             timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The device stand-in on COM5 in the test folder, started with stubs/device/run.sh as the
+    /// README's start does; Log holds what it received and sent.
+    /// </summary>
+    sealed class Device : IDisposable
+    {
+        public const int Port = 5;
+        public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
+        readonly Process socat;
+        readonly StringBuilder log = new StringBuilder();
+
+        /// <summary>Starts the stand-in with the default data file, each line in changes
+        /// replacing the line of the same id.</summary>
+        public Device(params string[] changes)
+        {
+            string data = Path.Combine(Folder, "device-test.txt");
+            File.WriteAllLines(data, File.ReadAllLines(Path.Combine(Folder, "device.txt"))
+                .Where(l => !changes.Any(c => c.Split(' ')[0] == l.Split(' ')[0])).Concat(changes));
+            ProcessStartInfo start = new ProcessStartInfo("bash", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"",
+                Path.GetFullPath(Path.Combine(Folder, "../../../../../stubs/device/run.sh")), Port, data, Folder));
+            start.UseShellExecute = false;
+            start.RedirectStandardError = true;
+            socat = Process.Start(start);
+            socat.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+            socat.BeginErrorReadLine();
+            Priv.Until(() => File.Exists(Path.Combine(Folder, "COM" + Port)));
+            Thread.Sleep(300);
+        }
+
+        public string Log
+        {
+            get { lock (log) return log.ToString(); }
+        }
+
+        /// <summary>Shows the main window as Program.Main does, which connects on the port
+        /// setting, and waits until the header data is read and pinging runs.</summary>
+        public Form1 Connect()
+        {
+            Registry.CurrentUser.CreateSubKey("Software\\FenneTroPlus").SetValue("CURRPORT", Port, RegistryValueKind.DWord);
+            Form1 form1 = new Form1(false, "");
+            form1.Show();
+            WaitConnected(form1);
+            return form1;
+        }
+
+        public static void WaitConnected(Form1 form1)
+        {
+            Priv.Until(() => Priv.Get<System.Windows.Forms.Timer>(form1, "timerPing").Enabled && Priv.Get<TextBox>(form1, "dfGeraetetyp").Text != "");
+        }
+
+        public void Dispose()
+        {
+            if (socat.HasExited) return;
+            Process.Start("kill", socat.Id.ToString()).WaitForExit();
+            socat.WaitForExit();
         }
     }
 }
