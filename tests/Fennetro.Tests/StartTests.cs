@@ -1,5 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Fennetro.Tests
@@ -7,18 +10,31 @@ namespace Fennetro.Tests
     public class StartTests
     {
         [Fact]
-        public void Start_OpensTheWindowOfThisBuildWithoutError()
+        public void Start_OpensTheWindowOfThisBuildWithItsTextsAndSettings()
         {
+            string errorlog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTor", "FennetroPlus", "Data Manager", "errorlog.txt");
+            long logged = File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0;
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey("Software\\FenneTroPlus");
+            settings.SetValue("LANGUAGE", 2, RegistryValueKind.DWord);
+            settings.SetValue("CURRPORT", 7, RegistryValueKind.DWord);
+
             using (Dialogs dialogs = new Dialogs())
             using (Form1 form1 = new Form1(false, ""))
             {
                 Assert.Equal(new[] { "tabEvtetor", "tabGeraetedaten", "tabDatenspeicher", "tabStarttext" },
                     Priv.Get<TabControl>(form1, "tabControl1").TabPages.Cast<TabPage>().Select(t => t.Name));
-                Assert.Equal(new[] { "menDatei", "menGeraet", "menEinstellungen", "menHilfe" },
-                    form1.MainMenuStrip.Items.Cast<ToolStripItem>().Select(m => m.Name));
+                Assert.Equal(new[] { "File", "Device", "Settings", "Help" },
+                    form1.MainMenuStrip.Items.Cast<ToolStripItem>().Select(m => m.Text));
                 Assert.False(Priv.Get<ToolStripMenuItem>(form1, "menitemKonfigdatei").Available);
-                Assert.True(Priv.Get<ToolStripMenuItem>(form1, "menitemCOMPort").Available);
+                Assert.Equal("FenneTro Plus / Data Manager", form1.Text);
+                Assert.Equal("Device data", Priv.Get<TabPage>(form1, "tabGeraetedaten").Text);
+                Assert.Equal("Device number", Priv.Get<Label>(form1, "lbGeraetenummer").Text);
+                Assert.Equal("The connection to the device was lost.", form1.getUebersetzung("msgboxVerbindungUnterbrochen", "Messagebox"));
+                Assert.True(Priv.Get<ToolStripMenuItem>(form1, "menitemEnglisch").Checked);
+                Assert.Equal("COM7", form1.CURRPORT);
+
                 Assert.Empty(dialogs.Texts);
+                Assert.Equal(logged, File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0);
             }
         }
     }
