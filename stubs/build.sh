@@ -13,3 +13,10 @@ if stale "$folder/DeviceStandIn.exe" "$here/device"; then
     dotnet build "$here/device" -o "$folder" -v q -nologo -clp:ErrorsOnly
     touch "$folder/DeviceStandIn.exe"
 fi
+if stale "$folder/libuser32.so" "$here/startcenter"; then
+    gcc -shared -fPIC -O2 -o "$folder/libuser32.so" "$here/startcenter/user32.c"
+fi
+if stale "$folder/Fennetro_Report_Editor.exe" "$here/report"; then
+    dotnet build "$here/report" -o "$folder" -v q -nologo -clp:ErrorsOnly
+    cp "$folder/Fennetro_Report_Viewer.exe" "$folder/Fennetro_Report_Editor.exe"
+fi

@@ -90,6 +90,7 @@ namespace Fennetro
                         FelderLöschen();
                         anzeigeLoeschen();
                         timerConnectCount = 0;
+                        serialPortAlco.PortName = CURRPORT;
                         serialPortAlco.Open();
                         timerConnect.Start();
                         menitemCOMPort.Enabled = false;

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -149,6 +150,36 @@ namespace Fennetro.Tests
             if (socat.HasExited) return;
             Process.Start("kill", socat.Id.ToString()).WaitForExit();
             socat.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Catches what the programs started during start() write on the standard output they inherit.
+    /// </summary>
+    sealed class ChildOutput
+    {
+        [DllImport("libc")] static extern int dup(int fd);
+        [DllImport("libc")] static extern int dup2(int fd, int fd2);
+        [DllImport("libc")] static extern int close(int fd);
+        readonly string file = Path.GetTempFileName();
+
+        public ChildOutput(Action start)
+        {
+            Console.Out.Flush();
+            using (FileStream output = File.OpenWrite(file))
+            {
+                int saved = dup(1);
+                dup2((int)output.SafeFileHandle.DangerousGetHandle(), 1);
+                try { start(); }
+                finally { dup2(saved, 1); close(saved); }
+            }
+        }
+
+        /// <summary>The output once it holds the line that closes it.</summary>
+        public string WaitFor(string end)
+        {
+            Priv.Until(() => File.ReadAllText(file).Contains(end));
+            return File.ReadAllText(file);
         }
     }
 }
