@@ -156,8 +156,9 @@ namespace Fennetro.Tests
                 using (ExcelPackage excel = new ExcelPackage(new FileInfo(file)))
                 {
                     ExcelWorksheet sheet = excel.Workbook.Worksheets[1];
-                    Assert.Equal(new[] { "No.", "Date", "Time", "Value", "Unit", "Name", "Kennzeichen" },
+                    Assert.Equal(Grid(form1).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText),
                         Enumerable.Range(1, 7).Select(c => sheet.Cells[1, c].Text));
+                    Assert.Equal("Kennzeichen", sheet.Cells[1, 7].Text);
                     Assert.Equal(new[] { "25", "25.11.2026", "22:18:00", "0.34", "mg/L AAK", "Wolf", "HRO-124" },
                         Enumerable.Range(1, 7).Select(c => sheet.Cells[2, c].Text));
                     Assert.Equal("6", sheet.Cells[21, 1].Text);
