@@ -37,5 +37,17 @@ namespace Fennetro.Tests
                 Assert.Equal(logged, File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0);
             }
         }
+
+        [Fact]
+        public void About_ShowsTheVersionBox()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (Form1 form1 = new Form1(false, ""))
+            {
+                Priv.Get<ToolStripMenuItem>(form1, "menitemAbout").PerformClick();
+
+                Assert.Contains(form1.Text + "\r\nVersion 1.0\r\n", dialogs.Texts.Single());
+            }
+        }
     }
 }
