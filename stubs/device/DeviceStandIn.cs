@@ -136,7 +136,8 @@ class DeviceStandIn
                 return Answer(v.Perm, new[] { (byte)t.Day, (byte)t.Month, (byte)(t.Year - 2000), (byte)t.Hour, (byte)t.Minute, (byte)t.Second });
             case 'C':
                 // A set to n keeps the oldest n measurements: 0 deletes them all.
-                if (set && Number(payload) < records.Count) records.RemoveRange(Number(payload), records.Count - Number(payload));
+                int keep = Number(payload);
+                if (set && keep < records.Count) records.RemoveRange(keep, records.Count - keep);
                 return Answer(v.Perm, new[] { (byte)records.Count, (byte)(records.Count >> 8) });
         }
         if (set)
