@@ -49,5 +49,23 @@ namespace Fennetro.Tests
                 Assert.Contains(form1.Text + "\r\nVersion 1.0\r\n", dialogs.Texts.Single());
             }
         }
+
+        [Fact]
+        public void Help_OpensTheCompiledHelpFileOfTheLanguage()
+        {
+            string errorlog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTor", "FennetroPlus", "Data Manager", "errorlog.txt");
+            using (Form1 form1 = new Form1(false, ""))
+                foreach (string[] language in new[] { new[] { "menitemDeutsch", "Service6020de.chm" }, new[] { "menitemEnglisch", "Service6020en.chm" }, new[] { "menitemSpanisch", "Service6020.chm" } })
+                {
+                    Priv.Get<ToolStripMenuItem>(form1, language[0]).PerformClick();
+                    long logged = File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0;
+                    Priv.Get<ToolStripMenuItem>(form1, "menitemHilfe").PerformClick();
+
+                    // Mono hands no document to a viewer: the file is found, then refused
+                    Assert.DoesNotContain("Cannot find", File.ReadAllText(errorlog).Substring((int)logged));
+                    using (BinaryReader chm = new BinaryReader(File.OpenRead(Path.Combine(form1.workingpath, "help", language[1]))))
+                        Assert.Equal("ITSF", new string(chm.ReadChars(4)));
+                }
+        }
     }
 }
