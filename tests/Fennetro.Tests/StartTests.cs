@@ -9,11 +9,17 @@ namespace Fennetro.Tests
 {
     public class StartTests
     {
+        static readonly string errorlog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTor", "FennetroPlus", "Data Manager", "errorlog.txt");
+
+        static long Logged()
+        {
+            return File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0;
+        }
+
         [Fact]
         public void Start_OpensTheWindowOfThisBuildWithItsTextsAndSettings()
         {
-            string errorlog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTor", "FennetroPlus", "Data Manager", "errorlog.txt");
-            long logged = File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0;
+            long logged = Logged();
             RegistryKey settings = Registry.CurrentUser.CreateSubKey("Software\\FenneTroPlus");
             settings.SetValue("LANGUAGE", 2, RegistryValueKind.DWord);
             settings.SetValue("CURRPORT", 7, RegistryValueKind.DWord);
@@ -34,7 +40,7 @@ namespace Fennetro.Tests
                 Assert.Equal("COM7", form1.CURRPORT);
 
                 Assert.Empty(dialogs.Texts);
-                Assert.Equal(logged, File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0);
+                Assert.Equal(logged, Logged());
             }
         }
 
@@ -53,12 +59,11 @@ namespace Fennetro.Tests
         [Fact]
         public void Help_OpensTheCompiledHelpFileOfTheLanguage()
         {
-            string errorlog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTor", "FennetroPlus", "Data Manager", "errorlog.txt");
             using (Form1 form1 = new Form1(false, ""))
                 foreach (string[] language in new[] { new[] { "menitemDeutsch", "Service6020de.chm" }, new[] { "menitemEnglisch", "Service6020en.chm" }, new[] { "menitemSpanisch", "Service6020.chm" } })
                 {
                     Priv.Get<ToolStripMenuItem>(form1, language[0]).PerformClick();
-                    long logged = File.Exists(errorlog) ? new FileInfo(errorlog).Length : 0;
+                    long logged = Logged();
                     Priv.Get<ToolStripMenuItem>(form1, "menitemHilfe").PerformClick();
 
                     // Mono hands no document to a viewer: the file is found, then refused
