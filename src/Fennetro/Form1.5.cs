@@ -103,7 +103,7 @@ namespace Fennetro
         /// </summary>
         public bool    alcoSetGetAnzahlMessungen(bool bSet, int nAnzahlMessungen)
         {
-            object o = "";
+            object o = 0;
             byte nZugriff = 0x00;	// 0 = keiner, 1 = read, 17 = write
 
             if (bSet == true) 
@@ -111,8 +111,7 @@ namespace Fennetro
 
             mitschneidenBefehl("AnzahlMessungen");
             bool b = SendTo(14, DatenFormat._Zahl2Byte, bSet, ref o, ref nZugriff);
-            // This cast runs even when SendTo fails. If o still holds the initial empty string, it
-            // throws InvalidCastException.
+            // This cast runs even when SendTo fails; o then still holds its initial 0.
             AnzMessungen = (int)o;
             if (b == true)
             {
@@ -230,7 +229,7 @@ namespace Fennetro
             // DateTime.MinValue and the field stays hidden.
             if (geraeteSWDatum >= new DateTime(2012, 7, 1))
             {
-                object o = "";
+                object o = 0;
                 byte nZugriff = 0x00;	// 0 = keiner, 1 = read, 17 = write
 
                 if (bSet == true)
@@ -238,7 +237,7 @@ namespace Fennetro
 
                 mitschneidenBefehl("AnzahlMesswerte");
                 bool b = SendTo(80, DatenFormat._Zahl3Byte, bSet, ref o, ref nZugriff);
-                // Casting the reply to int throws if o was never replaced by a number.
+                // Without a reply o still holds its initial 0.
                 AnzMessungenGeraet = (int)o;
                 if (b == true)
                 {

@@ -47,6 +47,16 @@ namespace Fennetro.Tests
         }
 
         [Fact]
+        public void Connect_ACountLeftUnansweredEndsTheHeaderReadAndTheTableIsStillBuilt()
+        {
+            // asked without a number, an "L" line gets the acknowledgement only
+            foreach (string unanswered in new[] { "14 L 1 -", "80 L 1 -" })
+                using (Device device = new Device(unanswered))
+                using (Form1 form1 = device.Connect())
+                    Assert.Equal(5, Priv.Get<DataGridView>(form1, "gridDaten").ColumnCount);
+        }
+
+        [Fact]
         public void LostConnection_AfterTwoMissedPingsDisconnectsAndSaysSo()
         {
             using (Device device = new Device())
