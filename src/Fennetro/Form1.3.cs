@@ -690,6 +690,7 @@ namespace Fennetro
                 mitschneidenBefehl("Initialisierung starten");
                 //----
                 mitschneidenBefehl("Selbsttest starten");
+                SendTo(77);
                 // The self-test and the stored measurements are read before anything is deleted,
                 // so the backup holds the device state as it was before initialisation.
                 String sText = evtetorreportAusgabe();
@@ -713,7 +714,7 @@ namespace Fennetro
                 // Geraetedaten nach dem loeschen anzeigen lassen
                 getKopfdaten();
                 //---- 
-                if(dfFehlerzählerRot.Text == "0" && dfFehlerzählerGruen.Text == "0" && dfFehlerzählerGelb.Text == "0" && dfFehlerzählerProbe.Text == "0" && dfFehlerzählerTemperatur.Text == "0"
+                if(dfFehlerzählerRot.Text == "0" && dfFehlerzählerGruen.Text == "0" && dfFehlerzählerGelb.Text == "0" && dfFehlerzählerSignal.Text == "0" && dfFehlerzählerProbe.Text == "0" && dfFehlerzählerTemperatur.Text == "0"
                     && dfFehlerzählerSpeicher.Text == "0" && dfFehlerzählerRTC.Text == "0" && dfFehlerzählerAlkoholSensor.Text == "0" && dfFehlerzählerEinblasfehler.Text == "0"
                     && dfFehlerzählerKalfehler.Text == "0")
                 {
