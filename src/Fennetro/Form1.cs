@@ -20,7 +20,7 @@ namespace Fennetro
 	public partial class Form1 : Form
 	{
 		[DllImport("user32.dll")]
-		public static extern bool PostMessage(int hWnd, uint Msg, long wParam, long lParam);
+		public static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 		private const int SpracheDeutsch = 1;
 		private const int SpracheEnglisch = 2;
 		private const int SpracheTschechisch = 3;
@@ -798,7 +798,7 @@ namespace Fennetro
             {
                 // Sends message 0x4004 to the window handle in WNDHANDLE before connecting from
                 // the start center.
-                PostMessage(WNDHANDLE, 0x4004, 0, 0);
+                PostMessage((IntPtr)WNDHANDLE, 0x4004, IntPtr.Zero, IntPtr.Zero);
 			    verbindenStartcenter();
             }			
 		}

@@ -6,9 +6,9 @@
 #include <stdint.h>
 #include <stdio.h>
 
-int PostMessage(int32_t hWnd, uint32_t Msg, int64_t wParam, int64_t lParam)
+int PostMessage(intptr_t hWnd, uint32_t Msg, intptr_t wParam, intptr_t lParam)
 {
-    fprintf(stderr, "PostMessage(hWnd=%d, Msg=0x%X, wParam=%lld, lParam=%lld)\n",
-            hWnd, Msg, (long long)wParam, (long long)lParam);
+    fprintf(stderr, "PostMessage(hWnd=%lld, Msg=0x%X, wParam=%lld, lParam=%lld)\n",
+            (long long)hWnd, Msg, (long long)wParam, (long long)lParam);
     return 1;
 }
