@@ -879,6 +879,8 @@ namespace Fennetro
             catch(Exception ex)
             {
                 errorlog("Fehler bei backgroundWorkerKali_DoWork", ex, false);
+                // Passed on, so RunWorkerCompleted sees it in e.Error.
+                throw;
             }
         }
 
