@@ -37,6 +37,8 @@ namespace Fennetro {
                         break;
                     }
                     if (form1.serialPortAlco.BytesToRead > 0) {
+                        // A new object for each status: ProgressChanged reads it later, on the UI thread.
+                        currentState = new CurrentState();
                         byte b = (byte)form1.serialPortAlco.ReadByte();
                         if (b == 0xff) {
                             if (bBold) {
@@ -61,6 +63,7 @@ namespace Fennetro {
             }
             catch (Exception ex) {
                 form1.errorlog("Fehler bei der Kalibrierung", ex, false);
+                throw;
             }
         }
     }
