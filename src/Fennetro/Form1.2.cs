@@ -782,24 +782,32 @@ namespace Fennetro
         private void pbSaveEinstellungen_Click(object sender, EventArgs e)
         {
             PingEnable(false);
-            tabWerkseinstellungen.Refresh();
-            // The combo indexes start at 0 and the device codes at 1. With nothing selected, index
-            // -1 sends 0.
-            if (bKommunikationOK) alcoSetGetSprache(true, cbEditSprache.SelectedIndex+1);
-            if (bKommunikationOK) alcoSetGetEinheit(true, cbEditEinheit.SelectedIndex + 1);
-            if (bKommunikationOK) alcoSetGetTastenTon(true);
-            // Parsing empty or non-numeric text throws. Nothing here catches it, and pinging then
-            // stays off.
-            if (bKommunikationOK) alcoSetGetKalibrierIntervall(true, int.Parse(dfKalibrierintervall.Text));
-            // float.Parse uses the current culture, so the decimal separator has to match the
-            // Windows settings.
-            if (bKommunikationOK) alcoSetGetKalibrierKonzentration(true, float.Parse(dfKalibrierkonzentration.Text));
-            if (bKommunikationOK) if (cbUseSystemTime.Checked) alcoSetGetDatumUhrzeit(true, DateTime.Now);
-            if (bKommunikationOK) alcoSetGetKalibierintegral(true);
-            if (bKommunikationOK) alcoSetGetFlowkorrektur(true);
-            if (bKommunikationOK) alcoSetGetLetzteKalibrierung(true);
-            if (bKommunikationOK) alcoSetGetNächsteKalibrierung(true);
-            setStatus("statusFERTIG", "", "OK");
+            try
+            {
+                tabWerkseinstellungen.Refresh();
+                // The combo indexes start at 0 and the device codes at 1. With nothing selected, index
+                // -1 sends 0.
+                if (bKommunikationOK) alcoSetGetSprache(true, cbEditSprache.SelectedIndex+1);
+                if (bKommunikationOK) alcoSetGetEinheit(true, cbEditEinheit.SelectedIndex + 1);
+                if (bKommunikationOK) alcoSetGetTastenTon(true);
+                // Parsing empty or non-numeric text throws; the catch reports it and the values
+                // after it are not sent.
+                if (bKommunikationOK) alcoSetGetKalibrierIntervall(true, int.Parse(dfKalibrierintervall.Text));
+                // float.Parse uses the current culture, so the decimal separator has to match the
+                // Windows settings.
+                if (bKommunikationOK) alcoSetGetKalibrierKonzentration(true, float.Parse(dfKalibrierkonzentration.Text));
+                if (bKommunikationOK) if (cbUseSystemTime.Checked) alcoSetGetDatumUhrzeit(true, DateTime.Now);
+                if (bKommunikationOK) alcoSetGetKalibierintegral(true);
+                if (bKommunikationOK) alcoSetGetFlowkorrektur(true);
+                if (bKommunikationOK) alcoSetGetLetzteKalibrierung(true);
+                if (bKommunikationOK) alcoSetGetNächsteKalibrierung(true);
+                setStatus("statusFERTIG", "", "OK");
+            }
+            catch (Exception ex)
+            {
+                errorlog("Fehler beim Speichern der Einstellungen", ex, false);
+                setStatus("statusFERTIG", "", "FALSE");
+            }
             PingEnable(true);
             tabEinstellungenSetzen();
         }
