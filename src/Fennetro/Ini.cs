@@ -192,7 +192,8 @@ namespace Fennetro
         }
 
         /// <summary>
-        /// Cuts by the caller's key length; for example, "Port=COM3" with key "Port" gives "COM3".
+        /// Cuts the line, trimmed as indexOfKey compares it, by the caller's key length; for
+        /// example, "Port=COM3" with key "Port" gives "COM3", and a line "Port" gives "".
         /// Returns null if the section or the key is absent.
         /// </summary>
         public string get(string section, string key)
@@ -200,8 +201,8 @@ namespace Fennetro
             int index = indexOfKey(section, key);
             if (index < 0)
                 return null;
-            string l = (string)v[index];
-            return l.Substring(key.Length + 1);
+            string l = ((string)v[index]).Trim();
+            return l.Substring(Math.Min(key.Length + 1, l.Length));
         }
 
         /// <summary>
@@ -246,8 +247,9 @@ namespace Fennetro
 
 
         /// <summary>
-        /// Lines starting with VALUE (any case) are left out, so those entries can change without
-        /// changing the checksum. The result is 32 lowercase hex characters.
+        /// Hashes the text lines, then the binary tail. Lines starting with VALUE (any case) are
+        /// left out, so those entries can change without changing the checksum. The result is 32
+        /// lowercase hex characters.
         /// </summary>
         public string getMD5()
         {
@@ -272,9 +274,9 @@ namespace Fennetro
 
             ba.CopyTo(tmpByteArray, 0);
 
-            for (int i = 0; i < ba.Length; i++)
+            for (int i = 0; i < uLength; i++)
             {
-                tmpByteArray[uLength + i] = ba[i];
+                tmpByteArray[ba.Length + i] = bytearray[i];
             }
 
             MD5CryptoServiceProvider md5CryptoService = new MD5CryptoServiceProvider();
