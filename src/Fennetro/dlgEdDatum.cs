@@ -253,15 +253,15 @@ namespace Fennetro {
                 return dt;
             }
             // Both pickers get the full value and each shows only its own part. Values outside the
-            // pickers' 2000 to 2099 range throw and take the catch path.
+            // pickers' 2000 to 2099 range throw, and the pickers then show their first date.
             set {
                 try {
                     dtpGeraetDatum.Value = value;
                     dtpGeraetUhrzeit.Value = value;
                 }
                 catch {
-                    dtpGeraetDatum.Value = DateTime.MinValue;
-                    dtpGeraetUhrzeit.Value = DateTime.MinValue;
+                    dtpGeraetDatum.Value = dtpGeraetDatum.MinDate;
+                    dtpGeraetUhrzeit.Value = dtpGeraetUhrzeit.MinDate;
                 }
             }
         }
