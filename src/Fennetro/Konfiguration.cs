@@ -15,13 +15,14 @@ namespace Fennetro
     {
         /// <summary>
         /// Builds the file in a temp path, uploads it, then deletes the file. A failed delete is
-        /// ignored.
+        /// ignored. The save writes the file only at its end, so an empty file means it stopped
+        /// and has said why; nothing is uploaded then.
         /// </summary>
         public void SaveAndLoadKonfiguration(Form1 vfrmMain)
         {
             String tempFile = Path.GetTempFileName();
             SaveKonfigInDatei(vfrmMain, tempFile);
-            LoadKonfigAusDatei(vfrmMain, tempFile);
+            if (new FileInfo(tempFile).Length > 0) LoadKonfigAusDatei(vfrmMain, tempFile);
             try
             {
                 File.Delete(tempFile);
@@ -103,16 +104,16 @@ namespace Fennetro
 
                 nTextSprachen = -1;
                 nTextZeilen = -1;
-                nEinheiten = -1;
+                nEinheiten = 0;
                 nSpeicheradresse_TextTabelle_Start = 0;
                 nSpeicheradresse_TextTabelle_Next = 0; ;
                 nSpeicheradresse_EinheitenTabelle_Start = 0;
                 nSpeicheradresse_BerechtigungsTabelle_Start = 0;
                 nAnzahlMessungZusatzfelder = 0;
                 nSpeicheradresse_MessdatenZusatzfelderAufbauTabelle_Start = 0;
-                nAnzahlAutomatenkanten = -1;
+                nAnzahlAutomatenkanten = 0;
                 nSpeicheradresse_AutomatenTabelle_Start = 0;
-                nAnzahlAutomatenkantenKalibrierung = -1;
+                nAnzahlAutomatenkantenKalibrierung = 0;
                 nSpeicheradresse_AutomatenTabelleKalibrierung_Start = 0;
                 nSpeicheradresse_ParameterTabelle_Start = 0;
                 nSpeicheradresse_ParameterTabelle_Next = 0;
@@ -273,8 +274,7 @@ namespace Fennetro
                     for (int i = 1; i < xmax; i++)
                     {
                         String Wert = EXCEL_ReadZelle(appExcel, 3, i + 1);
-                        // A count of -1 means the column is empty. It gives a negative size at
-                        // line 258 and is uploaded to the device as is.
+                        // An empty column leaves the count at 0: no units.
                         if (Wert != "") nEinheiten = i;
                     }
 
@@ -682,9 +682,8 @@ namespace Fennetro
                             byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 5] = (byte)((npentities) & 0xFF);
                             for (int p = 0; p < npentities; p++)
                             {
-                                // If a value does not parse, the catch leaves this entry
-                                // half-written. Bytes already appended stay and keep the cursor
-                                // moved.
+                                // A value that does not parse, like an empty type cell above,
+                                // is passed on by the catch: the save stops with its message.
                                 byte deepval = (byte)(Convert.ToInt32(vals[p], 16));
                                 byteBuffer[nCellAddr - nSpeicheradresse_TextTabelle_Start] = deepval;
                                 nCellAddr++;
@@ -693,6 +692,7 @@ namespace Fennetro
                         }
                         catch (Exception wex2)
                         {
+                            throw;
                         }
 
                     }
