@@ -22,7 +22,7 @@ namespace Fennetro {
         /// </summary>
         public void loopKalibrierung(BackgroundWorker worker, DoWorkEventArgs e) {
             try {
-                CurrentState currentState = new CurrentState();
+                CurrentState currentState;
 
                 byte[] cmd = new byte[1];
                 cmd[0] = (byte)'S';
