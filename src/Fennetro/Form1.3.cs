@@ -517,8 +517,9 @@ namespace Fennetro
                 sText = sText + "\r\n================================================================\r\n\tNr\tWert\t\tDatum\t\t\t\t\t\tZeit\t\r\n\t";
                 if (AnzMessungen > 0)
                 {
-                    //---- Anzeige loeschen
+                    //---- Anzeige loeschen, die Tabelle neu anlegen
                     anzeigeLoeschen();
+                    createMessdatentabelle();
                     //---- nur 20 Werte sind vorhanden
                     if (!(count20Daten > AnzMessungen))
                     {
@@ -528,7 +529,7 @@ namespace Fennetro
                         System.Threading.Thread.Sleep(20);
                     }
                     //---- noch mehr nachschieben (sonst fehlen immer mindestens 2 Werte)
-                    if (!(count20Daten > AnzMessungen))
+                    if (!(count20Daten >= AnzMessungen))
                     {
                         readDatenReport();
                     }
@@ -543,7 +544,7 @@ namespace Fennetro
                         if (gridDaten[3, i].Value.ToString().Length > 3) sText = sText + gridDaten[3, i].Value.ToString() + "\t\t";
                         else sText = sText + gridDaten[3, i].Value.ToString() + "\t\t\t";
                         sText = sText + gridDaten[1, i].Value.ToString() + "\t\t\t";
-                        sText = sText + gridDaten[2, i].Value.ToString() + "\r\n\t";
+                        sText = sText + Convert.ToString(gridDaten[2, i].Value) + "\r\n\t";
                     }
                     // Messwerte loeschen
                     gridDaten.Rows.Clear();

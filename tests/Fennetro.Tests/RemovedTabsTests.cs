@@ -35,6 +35,25 @@ namespace Fennetro.Tests
         }
 
         [Fact]
+        public void Initialisation_BacksUpEveryRowOfADeviceWithOldSoftware()
+        {
+            // software from before 2012-07-01: date and time come in one field, the time column stays empty
+            using (Device device = new Device("19 D 1 15.03.2010"))
+            using (Dialogs dialogs = new Dialogs())
+            using (Form1 form1 = device.Connect())
+            {
+                string backup = Path.Combine(Path.GetTempPath(), "fennetro-init.txt");
+                File.Delete(backup);
+
+                Priv.Call(form1, "initialisierung", backup);
+
+                Assert.Empty(dialogs.Texts);
+                Assert.Contains("\t25\t\t0.34\t\t25.11.2026", File.ReadAllText(backup));
+                Assert.Contains("\t1\t\t0.10\t\t01.11.2026", File.ReadAllText(backup));
+            }
+        }
+
+        [Fact]
         public void Calibration_ShowsEveryStatusAndALostPortEndsItAsAnError()
         {
             // the stand-in answers 'S' with a data frame: A8 00 53, then 01 02 03 come as status bytes
