@@ -722,16 +722,17 @@ namespace Fennetro
                     //---- Schreiben des aktuellen Reports als Sicherheit
                     // Report schreiben
                     System.IO.StreamWriter outfile = new StreamWriter(pfad, false, System.Text.Encoding.UTF8); //UTF8
-                    // A write error is logged and shown to the user but still counts as success in
-                    // the status below.
+                    // A write error is logged, shown to the user and reported in the status.
                     try
                     {
                         outfile.Write(sText);
                         outfile.Close();
+                        setStatus("statusFERTIG", "LetztesKommandoSicherungsdatei", "OK");
                     }
                     catch (Exception ex)
                     {
                         errorlog("Fehler beim Schreiben der Initialisierungsdatei", ex, false);
+                        setStatus("statusFERTIG", "", "FALSE");
                         System.Windows.Forms.MessageBox.Show("Fehler bei der Geräteinitialisierung" + "\r\n\r\n" + ex.Message);
                     }
                     finally
@@ -739,7 +740,6 @@ namespace Fennetro
                         if (outfile != null) outfile.Close();
                     }
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    setStatus("statusFERTIG", "LetztesKommandoSicherungsdatei", "OK");
                 }
                 else
                 {
