@@ -817,9 +817,9 @@ namespace Fennetro
                 //---- Buttons setzen
                 pbDatenspeicherLesen.Text = getUebersetzung("pbDatenspeicherLesen2", "Button");
                 pbAlleDaten.Enabled = false;
-                // The button stays enabled while more records may remain. It turns off once the
-                // read position has passed AnzMessungen.
-                pbDatenspeicherLesen.Enabled = AnzMessungen >= count20Daten;
+                // The button stays enabled while more records remain. It turns off once the
+                // read position has reached AnzMessungen.
+                pbDatenspeicherLesen.Enabled = AnzMessungen > count20Daten;
                 pbDatenSpeichern.Enabled = true;
                 pbAnzeigeLoeschen.Enabled = true;
                 pbDrucken.Enabled = true;
