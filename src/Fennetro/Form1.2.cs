@@ -794,8 +794,8 @@ namespace Fennetro
                 // after it are not sent.
                 if (bKommunikationOK) alcoSetGetKalibrierIntervall(true, int.Parse(dfKalibrierintervall.Text));
                 // float.Parse uses the current culture, so the decimal separator has to match the
-                // Windows settings.
-                if (bKommunikationOK) alcoSetGetKalibrierKonzentration(true, float.Parse(dfKalibrierkonzentration.Text));
+                // Windows settings; the other one is refused, not read as a thousands separator.
+                if (bKommunikationOK) alcoSetGetKalibrierKonzentration(true, float.Parse(dfKalibrierkonzentration.Text, System.Globalization.NumberStyles.Float));
                 if (bKommunikationOK) if (cbUseSystemTime.Checked) alcoSetGetDatumUhrzeit(true, DateTime.Now);
                 if (bKommunikationOK) alcoSetGetKalibierintegral(true);
                 if (bKommunikationOK) alcoSetGetFlowkorrektur(true);

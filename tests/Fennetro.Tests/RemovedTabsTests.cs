@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -73,13 +74,16 @@ namespace Fennetro.Tests
             }
         }
 
-        [Fact]
-        public void SaveSettings_AnEmptyCalibrationIntervalIsReportedAndPingingGoesOn()
+        [Theory]
+        [InlineData("dfKalibrierintervall", "")]
+        // the thousands separator typed for the decimal one: refused, not read as 5
+        [InlineData("dfKalibrierkonzentration", "0{0}5")]
+        public void SaveSettings_AFieldThatDoesNotParseIsReportedAndPingingGoesOn(string field, string text)
         {
             using (Device device = new Device())
             using (Form1 form1 = device.Connect())
             {
-                Priv.Get<TextBox>(form1, "dfKalibrierintervall").Text = "";
+                Priv.Get<TextBox>(form1, field).Text = string.Format(text, NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
 
                 Priv.Click(form1, "pbSaveEinstellungen_Click");
 
