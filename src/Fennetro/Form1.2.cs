@@ -233,9 +233,10 @@ namespace Fennetro
                 if (bConnected)
                 {
                     mitschneidenBefehl("Geraet in Messmodus");
-                    // The UI is reset only if the device acknowledged the switch to measuring
-                    // mode. If it did not, the port and the buttons are left as they are.
-                    if (SendTo(3, 0)) getrennt();
+                    // The UI is reset whether or not the device acknowledged the switch to
+                    // measuring mode, as the caller enables connecting again either way.
+                    SendTo(3, 0);
+                    getrennt();
                 }
                 else
                 {
@@ -334,14 +335,13 @@ namespace Fennetro
             {
                 mitschneidenBefehl("Gerätenummer setzen");
                 // The numbers are written in a fixed order, and the chain stops at the first write
-                // that reports failure. The status still reports OK in that case, because only an
-                // exception counts as failure.
+                // that reports failure; the status then reports FALSE.
                 bool res = alcoSetGetGeraetenummer(true);
                 if (res) res = alcoSetGetSensornummer(true);
                 if (res) res = alcoSetGetProbenahmenummer(true);
                 if (res) res = alcoSetGetPCBnummer(true);
                 if (res) res = alcoSetGetEinblasvolumen(true);
-                setStatus("statusFERTIG", "LetztesKommandoGeraetedaten", "OK");
+                setStatus("statusFERTIG", "LetztesKommandoGeraetedaten", res ? "OK" : "FALSE");
             }
             catch (Exception ex)
             {
