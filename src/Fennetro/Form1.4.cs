@@ -527,7 +527,7 @@ namespace Fennetro
                     PATHTESTREPORT = "";
                     writeRegistrySZ("PATHTESTREPORT", PATHTESTREPORT);
                 }
-
+                rkey.Close();
             }
             catch (System.Exception ex)
             {
@@ -545,6 +545,7 @@ namespace Fennetro
                 // write and for later ones.
                 RegistryKey rkey = Registry.CurrentUser.CreateSubKey(registrypfad, RegistryKeyPermissionCheck.ReadWriteSubTree);
                 rkey.SetValue(key, value, RegistryValueKind.DWord);
+                rkey.Close();
             }
             catch (System.Exception ex)
             {
@@ -560,6 +561,7 @@ namespace Fennetro
             {
                 RegistryKey rkey = Registry.CurrentUser.CreateSubKey(registrypfad, RegistryKeyPermissionCheck.ReadWriteSubTree);
                 rkey.SetValue(key, value, RegistryValueKind.String);
+                rkey.Close();
             }
             catch (System.Exception ex)
             {
@@ -919,8 +921,8 @@ namespace Fennetro
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    if (dfSensorNr.Visible)
-                        dfSensorNr.Focus();
+                    if (dfEdSensorNummer.Visible)
+                        dfEdSensorNummer.Focus();
                     else if (dfEdPBCLOT.Visible)
                         dfEdPBCLOT.Focus();
                     else if (dfEdProbenahme.Visible)
