@@ -86,7 +86,9 @@ namespace Fennetro.Tests
                 start.RedirectStandardError = true;
                 start.WorkingDirectory = Device.Folder;
                 Process program = Process.Start(start);
-                string posted = program.StandardError.ReadLine();
+                // Mono's X11 code may warn on standard error first (seen: "Could not set X locale modifiers")
+                string posted;
+                do posted = program.StandardError.ReadLine(); while (posted != null && !posted.StartsWith("PostMessage"));
                 try
                 {
                     Assert.Equal("PostMessage(hWnd=4711, Msg=0x4004, wParam=0, lParam=0)", posted);
