@@ -15,6 +15,8 @@ namespace Fennetro.Tests
     /// </summary>
     public class RemovedTabsTests
     {
+        static readonly string backup = Path.Combine(Path.GetTempPath(), "fennetro-init.txt");
+
         [Fact]
         public void Initialisation_SendsTheSelfTestFirstAndRefusesWhileTheSignalCounterStays()
         {
@@ -23,7 +25,6 @@ namespace Fennetro.Tests
             using (Dialogs dialogs = new Dialogs())
             using (Form1 form1 = device.Connect())
             {
-                string backup = Path.Combine(Path.GetTempPath(), "fennetro-init.txt");
                 File.Delete(backup);
 
                 Priv.Call(form1, "initialisierung", backup);
@@ -43,14 +44,14 @@ namespace Fennetro.Tests
             using (Dialogs dialogs = new Dialogs())
             using (Form1 form1 = device.Connect())
             {
-                string backup = Path.Combine(Path.GetTempPath(), "fennetro-init.txt");
                 File.Delete(backup);
 
                 Priv.Call(form1, "initialisierung", backup);
 
                 Assert.Empty(dialogs.Texts);
-                Assert.Contains("\t25\t\t0.34\t\t25.11.2026", File.ReadAllText(backup));
-                Assert.Contains("\t1\t\t0.10\t\t01.11.2026", File.ReadAllText(backup));
+                string text = File.ReadAllText(backup);
+                Assert.Contains("\t25\t\t0.34\t\t25.11.2026", text);
+                Assert.Contains("\t1\t\t0.10\t\t01.11.2026", text);
             }
         }
 
