@@ -636,32 +636,32 @@ namespace Fennetro
         {
             // Starttext lines 1 to 4 use identifiers 0x42 to 0x45; an unknown idx sets 0 and the
             // method returns false before anything is sent.
-            byte nAnzahl = 0x42;
+            byte nKennung = 0x42;
             TextBox df = new TextBox();
             switch(idx)
             {
                 case 1:
-                    nAnzahl = 0x42;
+                    nKennung = 0x42;
                     df = dfGeraetStarttext1;
                     break;
                 case 2:
-                    nAnzahl = 0x43;
+                    nKennung = 0x43;
                     df = dfGeraetStarttext2;
                     break;
                 case 3:
-                    nAnzahl = 0x44;
+                    nKennung = 0x44;
                     df = dfGeraetStarttext3;
                     break;
                 case 4:
-                    nAnzahl = 0x45;
+                    nKennung = 0x45;
                     df = dfGeraetStarttext4;
                     break;
                 default:
-                    nAnzahl = 0;
+                    nKennung = 0;
                     errorlog("Fehlerhafter Parameter SetGetStarttext '" + idx.ToString() + "'", new Exception(), false);
                     break;
             };
-            if(nAnzahl == 0) return false;
+            if(nKennung == 0) return false;
 
             // The current text is always passed; on a read SendTo replaces it with the device
             // text.
@@ -669,7 +669,7 @@ namespace Fennetro
             byte Berechtigung = 0;
 
             mitschneidenBefehl("Starttext " + idx.ToString());
-            bool b = this.SendTo(nAnzahl, DatenFormat._WideString, bSet, ref oVal, ref Berechtigung);
+            bool b = this.SendTo(nKennung, DatenFormat._WideString, bSet, ref oVal, ref Berechtigung);
             if(oVal != null)
                 df.Text = oVal.ToString();
             else

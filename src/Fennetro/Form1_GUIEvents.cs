@@ -263,13 +263,13 @@ namespace Fennetro
         {
             try
             {
-                String prgfullnamestring = "";
+                String sDateiLayout = "";
 
                 // The layout file depends on whether all records or a single one are printed.
                 if (vbAlleDatensätze)
-                    prgfullnamestring = Path.Combine(workingpath, "report_default_all.lst");
+                    sDateiLayout = Path.Combine(workingpath, "report_default_all.lst");
                 else
-                    prgfullnamestring = Path.Combine(workingpath, "report_default_one.lst");
+                    sDateiLayout = Path.Combine(workingpath, "report_default_one.lst");
 
 
                 ProcessStartInfo pistart = new ProcessStartInfo(Path.Combine(workingpath, "Fennetro_Report_Viewer.exe"));
@@ -277,7 +277,7 @@ namespace Fennetro
                 // Both paths are quoted so that folders containing spaces reach the viewer as
                 // single arguments. The first argument is the data file, the second the layout
                 // file.
-                pistart.Arguments = "  \"" + sDateiDatenquelle + "\" \"" + prgfullnamestring + "\"";
+                pistart.Arguments = "  \"" + sDateiDatenquelle + "\" \"" + sDateiLayout + "\"";
                 Process prg = Start_Programm_Extern(pistart);
             }
             catch (Exception ex)
@@ -426,11 +426,11 @@ namespace Fennetro
                 }
                 else
                 {
-                    string landl = InputLanguage.DefaultInputLanguage.Culture.TwoLetterISOLanguageName.ToString();
+                    string sprachkuerzel = InputLanguage.DefaultInputLanguage.Culture.TwoLetterISOLanguageName.ToString();
 
                     // Any input language not listed below falls back to 2.
                     LANGUAGE = 2;
-                    switch (landl)
+                    switch (sprachkuerzel)
                     {
                         case "de":
                             LANGUAGE = 1;
@@ -1051,7 +1051,7 @@ namespace Fennetro
         #region Fehlerlog
         public void errorlog(string msg, Exception ex, bool bMitschnittDatei)
         {
-            DateTime mittagdatenszeit = System.DateTime.Now;
+            DateTime jetzt = System.DateTime.Now;
             StreamWriter logfile = null;
             string szException = "";
 
@@ -1067,7 +1067,7 @@ namespace Fennetro
             logfile = new StreamWriter(Path.Combine(programdatapath, "errorlog.txt"), true);
             try
             {
-                logfile.Write(mittagdatenszeit.ToShortDateString() + " " + mittagdatenszeit.TimeOfDay.ToString() + "    " + msg + "\r\n");
+                logfile.Write(jetzt.ToShortDateString() + " " + jetzt.TimeOfDay.ToString() + "    " + msg + "\r\n");
 
                 // The build date is the last write time of the running executable.
                 logfile.Write("Version: " + software + " " + asmCurrent.GetName().Version
@@ -1121,13 +1121,13 @@ namespace Fennetro
 
         private void mitschnittDatei(string grund)
         {
-            DateTime mittagdatenszeit = System.DateTime.Now;
+            DateTime jetzt = System.DateTime.Now;
             StreamWriter logfile = null;
             // The file name carries a timestamp down to hundredths of a second. Example:
             // "protokoll 2020-01-31 14-05-09-42.txt". The "log" folder must already exist, or the
             // writer throws to the caller.
             string szFileName = Path.Combine(Path.Combine(programdatapath, "log"), grund
-                + mittagdatenszeit.ToString(" yyyy-MM-dd HH-mm-ss-ff") + ".txt");
+                + jetzt.ToString(" yyyy-MM-dd HH-mm-ss-ff") + ".txt");
 
             logfile = new StreamWriter(szFileName, true);
             try

@@ -217,7 +217,7 @@ namespace Fennetro
         {
             bool b = true;
             object obj = "";
-            byte nExt = new Byte();
+            byte Berechtigung = 0;
             string sBuf = "";
 
             while (true)
@@ -226,7 +226,7 @@ namespace Fennetro
                 {
                     try
                     {
-                        int i = ReadFrom(77, DatenFormat._ByteArray, ref obj, ref nExt, 1000);
+                        int i = ReadFrom(77, DatenFormat._ByteArray, ref obj, ref Berechtigung, 1000);
                         // Stops when the device sends nothing more or sends the 0xFF 0xFF end
                         // marker. Otherwise each chunk is decoded as UTF-16 text and appended in
                         // arrival order.
@@ -345,7 +345,7 @@ namespace Fennetro
         {
             bool b = true;
             object obj = "";
-            byte nExt = new Byte();
+            byte Berechtigung = 0;
             int iLine = -1;
             int iColl = -1;
             // There are 50 rows of 3 columns. Cells the device never sends stay null, and
@@ -364,7 +364,7 @@ namespace Fennetro
                     if (firstread) iTimeoutReadComms += 4000;
 
                     firstread = false;
-                    int i = ReadFrom(77, DatenFormat._ByteArray, ref obj, ref nExt, iTimeoutReadComms);
+                    int i = ReadFrom(77, DatenFormat._ByteArray, ref obj, ref Berechtigung, iTimeoutReadComms);
                     // The read loop ends when the device sends nothing (i <= 0) or sends the
                     // two-byte end marker 0xFF 0xFF. && binds tighter than ||, so both marker
                     // bytes are checked only when i > 0.

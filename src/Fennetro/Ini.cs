@@ -14,7 +14,7 @@ namespace Fennetro
     public class Ini {
 
         byte[] bytearray = null;
-        System.Collections.ArrayList v = new System.Collections.ArrayList();
+        System.Collections.ArrayList lines = new System.Collections.ArrayList();
 
         public void load(string filename)
         {
@@ -36,7 +36,7 @@ namespace Fennetro
                         binary = true;
                         break;
                     }
-                    v.Add(l);
+                    lines.Add(l);
                 }
                 if (binary)
                 {
@@ -65,9 +65,9 @@ namespace Fennetro
         {
             StreamWriter w = new StreamWriter(filename, false, Encoding.ASCII);
             try {
-                int c = v.Count;
+                int c = lines.Count;
                 for (int i = 0; i < c; i++) {
-                    string l = (string)v[i];
+                    string l = (string)lines[i];
                     w.WriteLine(l);
                 }
                 w.WriteLine("##########");
@@ -101,11 +101,11 @@ namespace Fennetro
         /// </summary>
         public int indexOfSection(string section)
         {
-            int c = v.Count;
+            int c = lines.Count;
             section = '[' + section + ']';
             for (int i = 0; i < c; i++)
             {
-                string l = (string)v[i];
+                string l = (string)lines[i];
                 l = l.Trim();
                 l = l.ToUpper();
                 if (l.CompareTo(section.ToUpper()) == 0)
@@ -124,10 +124,10 @@ namespace Fennetro
             if (index < 0)
                 return -1;
 
-            int c = v.Count;
+            int c = lines.Count;
             for (int i = index + 1; i < c; i++)
             {
-                string l = ((string)v[i]).Trim();
+                string l = ((string)lines[i]).Trim();
                 if (l.StartsWith("["))
                     return i;
             }
@@ -139,10 +139,10 @@ namespace Fennetro
         /// </summary>
         public int indexOfString(string key)
         {
-            int c = v.Count;
+            int c = lines.Count;
             for (int i = 0; i < c; i++)
             {
-                string l = ((string)v[i]).Trim();
+                string l = ((string)lines[i]).Trim();
                 if (l.StartsWith(key))
                     return i;
             }
@@ -159,10 +159,10 @@ namespace Fennetro
             if (index < 0)
                 return -1;
 
-            int c = v.Count;
+            int c = lines.Count;
             for (int i = index + 1; i < c; i++)
             {
-                string l = ((string)v[i]).Trim();
+                string l = ((string)lines[i]).Trim();
                 if (l.StartsWith("["))
                     return -1;
                 int f = l.IndexOf('=');
@@ -184,10 +184,10 @@ namespace Fennetro
             int index = indexOfKey(section, key);
             if (index < 0)
                 return null;
-            string l = (string)v[index];
+            string l = (string)lines[index];
             if (!l.StartsWith(key + '=' + name))
                 return null;
-            v.RemoveAt(index);
+            lines.RemoveAt(index);
             return l;
         }
 
@@ -201,7 +201,7 @@ namespace Fennetro
             int index = indexOfKey(section, key);
             if (index < 0)
                 return null;
-            string l = ((string)v[index]).Trim();
+            string l = ((string)lines[index]).Trim();
             return l.Substring(Math.Min(key.Length + 1, l.Length));
         }
 
@@ -216,20 +216,20 @@ namespace Fennetro
             int index = indexOfKey(section, key);
             if (index > 0)
             {
-                last = (string)v[index];
-                v[index] = key + '=' + val;
+                last = (string)lines[index];
+                lines[index] = key + '=' + val;
             }
             else
             {
                 int i = indexOfSectionEnd(section);
-                v.Insert(i, key + '=' + val);
+                lines.Insert(i, key + '=' + val);
             }
             return last;
         }
 
         public void addString(string s)
         {
-            v.Add(s);
+            lines.Add(s);
         }
 
         /// <summary>
@@ -256,11 +256,11 @@ namespace Fennetro
 
             byte[] ba = null;
             string s = "";
-            for (int i = 0; i < v.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
-                if (v[i] != null)
+                if (lines[i] != null)
                 {
-                    string s1 = v[i].ToString();
+                    string s1 = lines[i].ToString();
                     if (!s1.ToUpper().StartsWith("VALUE"))
                         s += s1;
                 }

@@ -30,7 +30,7 @@ namespace Fennetro {
 
 
                 // Set after one 0xFF, and cleared by any other byte.
-                bool bBold = false;
+                bool bFFGelesen = false;
                 while (true) {
                     if (worker.CancellationPending) {
                         e.Cancel = true;
@@ -41,15 +41,15 @@ namespace Fennetro {
                         currentState = new CurrentState();
                         byte b = (byte)form1.serialPortAlco.ReadByte();
                         if (b == 0xff) {
-                            if (bBold) {
+                            if (bFFGelesen) {
                                 currentState.nStatus = b;
                                 worker.ReportProgress(0, currentState);
                                 break;
                             }
-                            bBold = true;
+                            bFFGelesen = true;
                         }
                         else {
-                            bBold = false;
+                            bFFGelesen = false;
                             currentState.nStatus = b;
                             worker.ReportProgress(0, currentState);
                         }

@@ -640,31 +640,31 @@ namespace Fennetro
                     int nCellAddrWorksheetPointers2 = nCellAddr - nSpeicheradresse_TextTabelle_Start;
 
 
-                    int pentities = int.Parse(EXCEL_ReadZelle(appExcel, 2,1));
+                    int nEintraege = int.Parse(EXCEL_ReadZelle(appExcel, 2,1));
 
 
-                    byteBuffer[nCellAddrWorksheetPointers2] = (byte)(pentities & 0xFF);
-                    byteBuffer[nCellAddrWorksheetPointers2 + 1] = (byte)((pentities >> 8) & 0xFF);
+                    byteBuffer[nCellAddrWorksheetPointers2] = (byte)(nEintraege & 0xFF);
+                    byteBuffer[nCellAddrWorksheetPointers2 + 1] = (byte)((nEintraege >> 8) & 0xFF);
 
                     nCellAddrWorksheetPointers2 += 2;
 
 
                     // Sheet 13 gives an entity count, then count*6 bytes of directory. The value
                     // bytes come after that, so nCellAddr is moved past the directory first.
-                    nCellAddr += pentities * 6 + 2;
+                    nCellAddr += nEintraege * 6 + 2;
 
 
 
 
-                    for (int i = 1; i <= pentities; i++)
+                    for (int i = 1; i <= nEintraege; i++)
                     {
 
                         try
                         {
                             string type = EXCEL_ReadZelle(appExcel, 1, i + 2);
-                            string deeply = EXCEL_ReadZelle(appExcel, 2, i + 2);
-                            string[] vals = deeply.Split(';');
-                            int npentities = vals.Length;
+                            string sWerte = EXCEL_ReadZelle(appExcel, 2, i + 2);
+                            string[] vals = sWerte.Split(';');
+                            int nWerte = vals.Length;
 
 
                             // Each entry is 6 bytes: 2-byte type char, 3-byte address of its
@@ -679,13 +679,13 @@ namespace Fennetro
                             byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 3] = (byte)((nCellAddr >> 8) & 0xFF);
                             byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 4] = (byte)((nCellAddr >> 16) & 0xFF);
 
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 5] = (byte)((npentities) & 0xFF);
-                            for (int p = 0; p < npentities; p++)
+                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 5] = (byte)((nWerte) & 0xFF);
+                            for (int p = 0; p < nWerte; p++)
                             {
                                 // A value that does not parse, like an empty type cell above,
                                 // is passed on by the catch: the save stops with its message.
-                                byte deepval = (byte)(Convert.ToInt32(vals[p], 16));
-                                byteBuffer[nCellAddr - nSpeicheradresse_TextTabelle_Start] = deepval;
+                                byte nByte = (byte)(Convert.ToInt32(vals[p], 16));
+                                byteBuffer[nCellAddr - nSpeicheradresse_TextTabelle_Start] = nByte;
                                 nCellAddr++;
                             }
 
@@ -1019,9 +1019,9 @@ namespace Fennetro
                         // Measurements fill the space up to 0x40000. Example: start 0x8000 with
                         // 20-byte records gives 0x38000 / 20 = 11468 records.
                         int maxSizeVal = 0x40000 - nSpeicheradresse_MessdatenTabelle_Start;
-                        int maxmdn = maxSizeVal / nGroesseMessdatensatz;
+                        int nMaxAnzahlMessdaten = maxSizeVal / nGroesseMessdatensatz;
                         msg += "grösse : " + (maxSizeVal) + " byte\r\n";
-                        msg += "maximale Anzahl Messdaten: " + maxmdn + "\r\n";
+                        msg += "maximale Anzahl Messdaten: " + nMaxAnzahlMessdaten + "\r\n";
 
                         dlgLB.mlZusammenfassung.Text = msg;
                     }
