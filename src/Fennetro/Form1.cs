@@ -289,7 +289,7 @@ namespace Fennetro
 		private int count20Daten = 0;
 		public bool bKommunikationOK = true;
 		public bool _bPing = true;
-		private bool bKalibierungEnde = true;
+		private bool bKalibrierungEnde = true;
 		private bool bFehlertestEnde = true;
 		private System.ComponentModel.IContainer components = null;
 

@@ -797,7 +797,7 @@ namespace Fennetro
                 // Windows settings; the other one is refused, not read as a thousands separator.
                 if (bKommunikationOK) alcoSetGetKalibrierKonzentration(true, float.Parse(dfKalibrierkonzentration.Text, System.Globalization.NumberStyles.Float));
                 if (bKommunikationOK) if (cbUseSystemTime.Checked) alcoSetGetDatumUhrzeit(true, DateTime.Now);
-                if (bKommunikationOK) alcoSetGetKalibierintegral(true);
+                if (bKommunikationOK) alcoSetGetKalibrierintegral(true);
                 if (bKommunikationOK) alcoSetGetFlowkorrektur(true);
                 if (bKommunikationOK) alcoSetGetLetzteKalibrierung(true);
                 if (bKommunikationOK) alcoSetGetNächsteKalibrierung(true);
@@ -859,18 +859,18 @@ namespace Fennetro
                 // has come.
                 timerKalibrierung.Enabled = false;
                 //
-                bKalibierungEnde = false; // solange nicht am Anfang ein Befehl gesendet wird...
+                bKalibrierungEnde = false; // solange nicht am Anfang ein Befehl gesendet wird...
                 this.Cursor = Cursors.WaitCursor;
                 if (serialPortAlco.BytesToRead > 0)
                 {
-                    bKalibierungEnde = true; // eine Antwort !!!
+                    bKalibrierungEnde = true; // eine Antwort !!!
                     kalibrierungEnde_Alt();
                     this.Cursor = Cursors.Default;
                     timerKalibrierung.Stop();
                 }
-                // bKalibierungEnde is cleared on every tick, so the timer starts again unless this
+                // bKalibrierungEnde is cleared on every tick, so the timer starts again unless this
                 // tick saw bytes waiting.
-                if (bKalibierungEnde == false) timerKalibrierung.Enabled = true;
+                if (bKalibrierungEnde == false) timerKalibrierung.Enabled = true;
             }
             catch (Exception ex)
             {

@@ -391,7 +391,7 @@ namespace Fennetro
         /// dfEdKalIntegral, and int.Parse throws on empty or non-numeric text before anything is
         /// sent.
         /// </summary>
-        public bool    alcoSetGetKalibierintegral(bool bSet)
+        public bool    alcoSetGetKalibrierintegral(bool bSet)
         {
             object o = "";
             byte nZugriff = 0x00;	// 0 = keiner, 1 = read, 17 = write

@@ -806,7 +806,7 @@ namespace Fennetro
                 if(nReturn) nReturn = alcoSetGetGeraetAnzMessungen(false, 0);
                 if(nReturn) nReturn = alcoSetGetGeraetAnz1mgl(false, 0);
                 if(nReturn) nReturn = alcoSetGetGeraetKonzentration(false, 0);
-                if(nReturn) nReturn = alcoSetGetKalibierintegral(false);
+                if(nReturn) nReturn = alcoSetGetKalibrierintegral(false);
                 if(nReturn) nReturn = alcoSetGetFlowkorrektur(false);
                 if(nReturn) nReturn = alcoSetGetLetzteKalibrierung(false);
                 if(nReturn) nReturn = alcoSetGetNächsteKalibrierung(false);

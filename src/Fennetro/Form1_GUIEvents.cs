@@ -56,7 +56,7 @@ namespace Fennetro
                 StatistikWerte = new ArrayList();
                 count20Daten = 0;
 
-                RefreshDatenauslesestauts(1, 0);
+                RefreshDatenauslesestatus(1, 0);
 
                 // Rows are cleared before columns.
                 gridDaten.Rows.Clear();
@@ -836,7 +836,7 @@ namespace Fennetro
 
         #endregion
 
-        #region Tabcontorl
+        #region Tabcontrol
 
 
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)

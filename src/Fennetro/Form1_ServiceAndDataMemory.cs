@@ -168,7 +168,7 @@ namespace Fennetro
                 if (bSend == true)
                 {
                     // Selbsttest lesen
-                    dfGeraeteAusgaben.Text = readSelbstest();
+                    dfGeraeteAusgaben.Text = readSelbsttest();
                     // Paneldaten holen
                     getKopfdaten();
                     // Bei Veränderungen den Eintrag markieren
@@ -213,7 +213,7 @@ namespace Fennetro
         /// Auslesen der Selbsttest-Rückgabe
         /// </summary>
         /// <returns></returns>
-        private string readSelbstest()
+        private string readSelbsttest()
         {
             bool b = true;
             object obj = "";
@@ -507,7 +507,7 @@ namespace Fennetro
         {
             string sText;
             // Selbsttest lesen
-            sText = readSelbstest();
+            sText = readSelbsttest();
             //---- Weil ich das Messgerät mit einer billigen Tastatur überfordere    ------
             // ------ ein Thread.sleep von 20ms reicht aus ------
             System.Threading.Thread.Sleep(20);
@@ -795,7 +795,7 @@ namespace Fennetro
                 // Device-Pinging wieder aktivieren
                 PingEnable(true);
                 //----
-                RefreshDatenauslesestauts(1, 0);
+                RefreshDatenauslesestatus(1, 0);
 
             }
         }
@@ -944,7 +944,7 @@ namespace Fennetro
             }
         }        
 
-        public void RefreshDatenauslesestauts(int progressBarDaten_Maximum, int progressBarDaten_Value)
+        public void RefreshDatenauslesestatus(int progressBarDaten_Maximum, int progressBarDaten_Value)
         {
             try
             {
@@ -957,7 +957,7 @@ namespace Fennetro
                 }
                 else
                 {
-                    refreshStatusDelegate d = new refreshStatusDelegate(RefreshDatenauslesestauts);
+                    refreshStatusDelegate d = new refreshStatusDelegate(RefreshDatenauslesestatus);
                     // --- Using BeginInvoke will not block the calling thread, in our case the processing of the events.
                     this.BeginInvoke(d, new object[] { progressBarDaten_Maximum, progressBarDaten_Value });
                 }
