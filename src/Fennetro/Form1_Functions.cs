@@ -1217,8 +1217,8 @@ namespace Fennetro
             if(bSet) receivedData = DatumUhrzeit;
 
             mitschneidenBefehl("Datum Uhrzeit");
-            // The command id for date and time is taken from SprachePolnisch cast to byte.
-            bool nReturn = SendTo((byte) SprachePolnisch, DatenFormat._DateTime, bSet, ref receivedData, ref Berechtigung);
+            // Command 10, date and time.
+            bool nReturn = SendTo(10, DatenFormat._DateTime, bSet, ref receivedData, ref Berechtigung);
 
             if(nReturn) 
             {
@@ -1240,7 +1240,7 @@ namespace Fennetro
             // KDDatumUhrzeit still holds its previous value, so the colour reflects the last
             // successful read. Around midnight, clocks a few seconds apart can differ by almost a
             // day in TimeOfDay.
-            if(Math.Abs((KDDatumUhrzeit.TimeOfDay - DateTime.Now.TimeOfDay).TotalSeconds) < Int32.Parse("30"))
+            if(Math.Abs((KDDatumUhrzeit.TimeOfDay - DateTime.Now.TimeOfDay).TotalSeconds) < 30)
             {
                 // The timer runs only while the device clock is within 30 seconds. When it is
                 // further off, the time is shown in red and stops advancing.

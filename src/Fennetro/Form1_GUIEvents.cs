@@ -428,36 +428,36 @@ namespace Fennetro
                 {
                     string sprachkuerzel = InputLanguage.DefaultInputLanguage.Culture.TwoLetterISOLanguageName.ToString();
 
-                    // Any input language not listed below falls back to 2.
-                    LANGUAGE = 2;
+                    // Any input language not listed below falls back to English.
+                    LANGUAGE = SpracheEnglisch;
                     switch (sprachkuerzel)
                     {
                         case "de":
-                            LANGUAGE = 1;
+                            LANGUAGE = SpracheDeutsch;
                             break;
                         case "en":
-                            LANGUAGE = 2;
+                            LANGUAGE = SpracheEnglisch;
                             break;
                         case "cs":
-                            LANGUAGE = 3;
+                            LANGUAGE = SpracheTschechisch;
                             break;
                         case "pt":
-                            LANGUAGE = 4;
+                            LANGUAGE = SprachePortugisisch;
                             break;
                         case "sk":
-                            LANGUAGE = 5;
+                            LANGUAGE = SpracheSlowakisch;
                             break;
                         case "es":
-                            LANGUAGE = 6;
+                            LANGUAGE = SpracheSpanisch;
                             break;
                         case "fr":
-                            LANGUAGE = 7;
+                            LANGUAGE = SpracheFranzoesisch;
                             break;
                         case "sr":
-                            LANGUAGE = 8;
+                            LANGUAGE = SpracheSerbisch;
                             break;
                         case "ba":
-                            LANGUAGE = 9;
+                            LANGUAGE = SpracheBosnisch;
                             break;
                         case "pl":
                             LANGUAGE = SprachePolnisch;
@@ -697,13 +697,13 @@ namespace Fennetro
         {
             try
             {
-                // Only 1 and 2 have their own help file. Every other language opens the neutral
-                // file.
-                if (LANGUAGE == 1)
+                // Only German and English have their own help file. Every other language opens
+                // the neutral file.
+                if (LANGUAGE == SpracheDeutsch)
                 {
                     Process.Start(Path.Combine(workingpath, "help\\Service6020de.chm"));
                 }
-                else if (LANGUAGE == 2)
+                else if (LANGUAGE == SpracheEnglisch)
                 {
                     Process.Start(Path.Combine(workingpath, "help\\Service6020en.chm"));
                 }
