@@ -34,8 +34,7 @@ namespace Fennetro
                             // Open throws.
                             bBreakConn = true;
                             System.Threading.Thread.Sleep(100);
-                            string sCOM = "COM" + iPortFound;
-                            serialPortAlco.PortName = sCOM;
+                            serialPortAlco.PortName = "COM" + iPortFound;
                         }
                         else
                         {
@@ -562,28 +561,23 @@ namespace Fennetro
         {
            System.Windows.Forms.TextBox df = dfGeraetenummer;
            if (bEdit) df = dfEdGeraeteNummer;
-           bool res = false;
            // Example of a valid number: one capital letter and six digits, such as "A123456".
            // Lowercase letters and extra spaces are rejected.
-           res = System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[A-Z][0-9]{6}$");
-           return(res);
+           return System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[A-Z][0-9]{6}$");
         }
 
         private bool checkSensornummer(bool bEdit)
         {
             System.Windows.Forms.TextBox df = dfSensorNr;
             if (bEdit) df = dfEdSensorNummer;
-            bool res = false;
-            res = System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[A-Z][0-9]{6}$");             
-            return (res);
+            return System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[A-Z][0-9]{6}$");
         }
 
         private bool checkProbenahme(bool bEdit)
         {
             if (bEdit)
             {
-                System.Windows.Forms.TextBox df = dfEdProbenahme;
-                return System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[0-9]{6}$");
+                return System.Text.RegularExpressions.Regex.IsMatch(dfEdProbenahme.Text, @"^[0-9]{6}$");
             }
             else
             {
@@ -595,8 +589,7 @@ namespace Fennetro
         {
             if (bEdit)
             {
-                System.Windows.Forms.TextBox df = dfEdPBCLOT;
-                return System.Text.RegularExpressions.Regex.IsMatch(df.Text, @"^[0-9]{8}$");
+                return System.Text.RegularExpressions.Regex.IsMatch(dfEdPBCLOT.Text, @"^[0-9]{8}$");
             }
             else return true;
         }
@@ -772,10 +765,8 @@ namespace Fennetro
 
         private void pbEditTastenton_Click(object sender, EventArgs e)
         {
-            int iOption = 0;
             cbTastenton.Checked = !cbTastenton.Checked;
-            if (cbTastenton.Checked) iOption = 1;
-            if (iOption == 1) dfEditTastenton.Text = getUebersetzung("TastentonEIN", "TextBox");
+            if (cbTastenton.Checked) dfEditTastenton.Text = getUebersetzung("TastentonEIN", "TextBox");
             else dfEditTastenton.Text = getUebersetzung("TastentonAUS", "TextBox");
         }
 

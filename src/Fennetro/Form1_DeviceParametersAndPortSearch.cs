@@ -988,7 +988,7 @@ namespace Fennetro
                 foreach(var d in diff)
                 {
                     Array.Resize(ref straNewPorts, i + 1);
-                    straNewPorts[i] = (string)d;
+                    straNewPorts[i] = d;
                     i++;
                 }
                 if(straNewPorts.Length > 0) bNewPorts = true; else bNewPorts = false;

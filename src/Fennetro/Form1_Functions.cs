@@ -525,9 +525,6 @@ namespace Fennetro
 
             try
             {
-                // Message ist für bis zu MAX_MESSAGE_LEN Bytes ausgelegt
-                byte[] Message = new byte[MAX_MESSAGE_LEN];
-
                 //hilfsvariable für ByteStuffing
                 byte[] hMessage = new byte[MAX_MESSAGE_LEN+2];
 
@@ -540,22 +537,15 @@ namespace Fennetro
                 byte ChecksummeHigh = 0;
                 byte ChecksummeLow = 0;
 
-                // Message now refers to the caller's array rather than a copy, so the array
-                // allocated just above it is never used.
-                Message = MessageIn;
-                int nMessageLen = MessageInLen;
-
                 // The checksum covers only the unstuffed command and payload. The checksum bytes
                 // themselves are stuffed along with the payload below.
-                ChecksummeBerechnen(Message, nMessageLen, ref ChecksummeHigh, ref ChecksummeLow);
+                ChecksummeBerechnen(MessageIn, MessageInLen, ref ChecksummeHigh, ref ChecksummeLow);
 
                 //Nachricht in temporärem Array schreiben um richtige Checksummenbytes anzuhängen
-                int n = 0;
-                n = 0;
                 // hMessage is MAX_MESSAGE_LEN+2 long, so MessageInLen must not exceed
                 // MAX_MESSAGE_LEN or the checksum bytes fall outside it.
-                Array.Copy(Message, hMessage, nMessageLen);
-                n = (int) nMessageLen + 2;
+                Array.Copy(MessageIn, hMessage, MessageInLen);
+                int n = MessageInLen + 2;
                 hMessage[n-2] = ChecksummeHigh;
                 hMessage[n-1] = ChecksummeLow;
 

@@ -278,7 +278,7 @@ namespace Fennetro
                 // single arguments. The first argument is the data file, the second the layout
                 // file.
                 pistart.Arguments = "  \"" + sDateiDatenquelle + "\" \"" + sDateiLayout + "\"";
-                Process prg = Start_Programm_Extern(pistart);
+                Start_Programm_Extern(pistart);
             }
             catch (Exception ex)
             {
@@ -313,7 +313,7 @@ namespace Fennetro
                         ProcessStartInfo pistart = new ProcessStartInfo(Path.Combine(workingpath, "Fennetro_Report_Editor.exe"));
                         pistart.WindowStyle = ProcessWindowStyle.Maximized;
                         pistart.Arguments = " ";
-                        Process prg = Start_Programm_Extern(pistart);
+                        Start_Programm_Extern(pistart);
                     }
                     catch (Exception ex)
                     {
@@ -426,7 +426,7 @@ namespace Fennetro
                 }
                 else
                 {
-                    string sprachkuerzel = InputLanguage.DefaultInputLanguage.Culture.TwoLetterISOLanguageName.ToString();
+                    string sprachkuerzel = InputLanguage.DefaultInputLanguage.Culture.TwoLetterISOLanguageName;
 
                     // Any input language not listed below falls back to English.
                     LANGUAGE = SpracheEnglisch;

@@ -215,7 +215,6 @@ namespace Fennetro
         /// <returns></returns>
         private string readSelbsttest()
         {
-            bool b = true;
             object obj = "";
             byte Berechtigung = 0;
             string sBuf = "";
@@ -322,7 +321,7 @@ namespace Fennetro
                     // The viewer receives two quoted arguments, the data file first and then
                     // PATHTESTREPORT. The quotes keep paths with spaces intact.
                     p.Arguments = " " + " \"" + tempFile + "\"" + " \"" + PATHTESTREPORT + "\"";
-                    var window = Start_Programm_Extern(p);
+                    Start_Programm_Extern(p);
 
                     setStatus("statusFERTIG", "LetztesKommandoServiceReport", "");
                 }
@@ -343,7 +342,6 @@ namespace Fennetro
         /// <returns></returns>
         private string[,] readServiceReport()
         {
-            bool b = true;
             object obj = "";
             byte Berechtigung = 0;
             int iLine = -1;
@@ -776,7 +774,6 @@ namespace Fennetro
                 createMessdatentabelle();
                 tabDatenspeicher.Refresh();
                 //----
-                DateTime dtimeStart = DateTime.Now;
                 // Each readDaten call adds 20 to count20Daten, so this loop stops after about
                 // AnzMessungen / 20 rounds, or at once when the connection fails.
                 while (count20Daten < AnzMessungen)
@@ -1109,9 +1106,7 @@ namespace Fennetro
         {
             // Math.Round rounds midpoints to the even neighbour by default. For example, 2.5 at 0
             // decimals gives 2, and 3.5 gives 4.
-            double dRet = System.Math.Round(wert, nachkommastellen);
-
-            return dRet;
+            return System.Math.Round(wert, nachkommastellen);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Fennetro
             {
                 File.Delete(tempFile);
             }
-            catch (Exception ex) { }
+            catch { }
         }
         public void SaveKonfigInDatei(Form1 vfrmMain, String filename)
         {
@@ -77,11 +77,9 @@ namespace Fennetro
                 {
                     // This first attach is left to fail and is discarded. The real attach follows
                     // below.
-                    Excel.Application appEx =
-                        (Excel.Application)
-                        Marshal.GetActiveObject("Excel.Application");
+                    Marshal.GetActiveObject("Excel.Application");
                 }
-                catch (Exception eex)
+                catch
                 { }
 
 
@@ -168,7 +166,7 @@ namespace Fennetro
                         if (nIndex == "Nassgas Test oberer Grenzwert".ToUpper()) fNassgasTestobererGrenzwert = float.Parse(nWert);
                         if (nIndex == "Nassgas Test unterer Grenzwert".ToUpper()) fNassgasTestuntererGrenzwert = float.Parse(nWert);
                     }
-                    catch (Exception ex)
+                    catch
                     {
                     }
 
@@ -616,7 +614,7 @@ namespace Fennetro
                                     }
                                 }
                             }
-                            catch (Exception ex2)
+                            catch
                             {
                             }
                         }
@@ -690,7 +688,7 @@ namespace Fennetro
                             }
 
                         }
-                        catch (Exception wex2)
+                        catch
                         {
                             throw;
                         }
@@ -772,7 +770,7 @@ namespace Fennetro
                 {
                     if (dlgLB != null) dlgLB.Close();
                 }
-                catch (Exception ex2)
+                catch
                 {
                 }
             }
@@ -959,8 +957,7 @@ namespace Fennetro
                     int blockSpeicher = 44;
                     // Only the used part of the buffer is sent, in 44-byte blocks, and the last
                     // block is shortened. Example: 100 bytes are sent as 44 + 44 + 12.
-                    int sendByte = nSpeicheradresse_MessdatenTabelle_Start - nSpeicheradresse_TextTabelle_Start;
-                    int MaxSendByte = sendByte;
+                    int MaxSendByte = nSpeicheradresse_MessdatenTabelle_Start - nSpeicheradresse_TextTabelle_Start;
 
                     dlgLB.setStatusUpload(0, MaxSendByte);
 
