@@ -63,10 +63,10 @@ namespace DeviceChooser {
         protected override void command_loop() {
             try {
                 byte[] responsemessage = new byte[0];
-                int BytesToRead = 0;
+                int i = 0;
                 bo_Connected = true;
                 while (true) {
-                    BytesToRead = 0;
+                    i = 0;
                     comPort.DiscardInBuffer();
 
                     if (!bo_stayAlive) break;
@@ -77,9 +77,9 @@ namespace DeviceChooser {
                         responsemessage = read_message();
                         if (responsemessage.Length == byA_command_reply.Length) {
                             for (int n = 0; n < byA_command_reply.Length; n++) {
-                                if (responsemessage[n] == byA_command_reply[n]) BytesToRead++;
+                                if (responsemessage[n] == byA_command_reply[n]) i++;
                             }
-                            if (BytesToRead != 6) return;
+                            if (i != 6) return;
                         }
 
                     }
