@@ -5,9 +5,6 @@ namespace Fennetro
     using System.Drawing.Printing;
     using System.IO.Ports;
     using System.Windows.Forms;
-    using Microsoft.Office.Interop.Excel;
-    using Excel = Microsoft.Office.Interop.Excel;
-    using Fennetro;
     using OfficeOpenXml;
 
 

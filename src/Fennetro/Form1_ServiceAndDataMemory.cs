@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
 using System.Diagnostics;
-using Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
 
 namespace Fennetro
