@@ -657,40 +657,32 @@ namespace Fennetro
                     for (int i = 1; i <= nEintraege; i++)
                     {
 
-                        try
+                        string type = EXCEL_ReadZelle(appExcel, 1, i + 2);
+                        string sWerte = EXCEL_ReadZelle(appExcel, 2, i + 2);
+                        string[] vals = sWerte.Split(';');
+                        int nWerte = vals.Length;
+
+
+                        // Each entry is 6 bytes: 2-byte type char, 3-byte address of its
+                        // values, 1-byte value count. The values are hex bytes separated by
+                        // ';'.
+                        char ptype = type.ToCharArray()[0];
+
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6] = (byte)((ptype) & 0xFF);
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 1] = (byte)((ptype >> 8) & 0xFF);
+
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 2] = (byte)((nCellAddr) & 0xFF);
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 3] = (byte)((nCellAddr >> 8) & 0xFF);
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 4] = (byte)((nCellAddr >> 16) & 0xFF);
+
+                        byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 5] = (byte)((nWerte) & 0xFF);
+                        for (int p = 0; p < nWerte; p++)
                         {
-                            string type = EXCEL_ReadZelle(appExcel, 1, i + 2);
-                            string sWerte = EXCEL_ReadZelle(appExcel, 2, i + 2);
-                            string[] vals = sWerte.Split(';');
-                            int nWerte = vals.Length;
-
-
-                            // Each entry is 6 bytes: 2-byte type char, 3-byte address of its
-                            // values, 1-byte value count. The values are hex bytes separated by
-                            // ';'.
-                            char ptype = type.ToCharArray()[0];
-
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6] = (byte)((ptype) & 0xFF);
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 1] = (byte)((ptype >> 8) & 0xFF);
-
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 2] = (byte)((nCellAddr) & 0xFF);
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 3] = (byte)((nCellAddr >> 8) & 0xFF);
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 4] = (byte)((nCellAddr >> 16) & 0xFF);
-
-                            byteBuffer[nCellAddrWorksheetPointers2 + (i - 1) * 6 + 5] = (byte)((nWerte) & 0xFF);
-                            for (int p = 0; p < nWerte; p++)
-                            {
-                                // A value that does not parse, like an empty type cell above,
-                                // is passed on by the catch: the save stops with its message.
-                                byte nByte = (byte)(Convert.ToInt32(vals[p], 16));
-                                byteBuffer[nCellAddr - nSpeicheradresse_TextTabelle_Start] = nByte;
-                                nCellAddr++;
-                            }
-
-                        }
-                        catch
-                        {
-                            throw;
+                            // A value that does not parse, like an empty type cell above,
+                            // stops the save with its message.
+                            byte nByte = (byte)(Convert.ToInt32(vals[p], 16));
+                            byteBuffer[nCellAddr - nSpeicheradresse_TextTabelle_Start] = nByte;
+                            nCellAddr++;
                         }
 
                     }
